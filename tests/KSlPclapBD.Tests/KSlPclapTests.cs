@@ -1,5 +1,9 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.InteropServices;
+using System.ServiceModel;
 using Xunit;
 
 namespace KSlPclapBD.Tests
@@ -37,6 +41,18 @@ namespace KSlPclapBD.Tests
 			Assert.Equal("Usuario vacio", txtError);
 			Assert.Equal(0, kslPclap.ProgramLogin(new object[] { "ana" }, out dataOUT, out txtError));
 			Assert.Equal("ana", ((object[])dataOUT)[0]);
+			// a time-out, against a server that takes the connection and never answers, is no login
+			TcpListener mudo = new TcpListener(IPAddress.Loopback, 0);
+			mudo.Start();
+			try {
+				kslPclap.Set_Appserver("localhost:" + ((IPEndPoint)mudo.LocalEndpoint).Port, "KSlPclapWCF");
+				IContextChannel canal = (IContextChannel)typeof(KSlPclap).GetField("com", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(kslPclap);
+				canal.OperationTimeout = TimeSpan.FromSeconds(2);
+				Assert.NotEqual(0, kslPclap.ProgramLogin(new object[] { "ana" }, out dataOUT, out txtError));
+				Assert.Contains("timeout", txtError);
+			} finally {
+				mudo.Stop();
+			}
 		}
 
 		[Fact]

@@ -251,7 +251,7 @@ namespace KSlPclapBD
 			} catch(TimeoutException timeoutException) {
 				p_data_out = 0;
 				p_txtError = timeoutException.Message;
-				return 0;
+				return -1;
 			} catch(Exception exception) {
 				throw new COMException(exception.Message);
 			}
