@@ -9,7 +9,7 @@ namespace KSlPclapBD
 	[ComVisible(true), Guid("13291A85-8078-4409-87EE-9AD04990192C")]
 	public interface IKSlPclap
 	{
-		void Set_Appserver(string valueA, string valueB);
+		void Set_Appserver(string pStServidor, string pStServicio);
 		int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError);
 		int Generic(object pDataIN, out object pDataOUT);
 		
@@ -35,8 +35,8 @@ namespace KSlPclapBD
 		private object g_data_in;
 		private object g_data_out;
 		private string g_Txterror;
-		private string g_valueA;
-		private string g_valueB;
+		private string g_servidor;
+		private string g_servicio;
 		
 		private string Message = "El tiempo de inactividad ha sido superado, por favor ingrese nuevamente";
 
@@ -45,16 +45,16 @@ namespace KSlPclapBD
 
 		private void InicializaServer()
 		{
-			Set_Appserver(g_valueA, g_valueB);
+			Set_Appserver(g_servidor, g_servicio);
 			if( ProgramLogin(g_data_in, out g_data_out, out g_Txterror) != 0 ) {
 				throw new COMException(g_Txterror);
 			}
 		}
 		
-		public void Set_Appserver(string valueA, string valueB) {
-			this.g_valueA = valueA;
-			this.g_valueB = valueB;
-			com = new ServiceWrapper<IKSlPclapWCF>(valueA, valueB).Channel;
+		public void Set_Appserver(string pStServidor, string pStServicio) {
+			this.g_servidor = pStServidor;
+			this.g_servicio = pStServicio;
+			com = new ServiceWrapper<IKSlPclapWCF>(pStServidor, pStServicio).Channel;
 		}
 		
 		public object AS_ApplyUpdates(string ProviderName, object Delta, int MaxErrors, out int ErrorCount, ref object OwnerData)

@@ -6,9 +6,9 @@ namespace KactusDiscovery
 	{
 		public T Channel { get; private set; }
 
-		public ServiceWrapper(string valueA, string valueB)
+		public ServiceWrapper(string pStServidor, string pStServicio)
 		{
-			ChannelFactory<T> factory = new ChannelFactory<T>(new NetTcpBinding(SecurityMode.None), new EndpointAddress("net.tcp://" + valueA + "/" + valueB));
+			ChannelFactory<T> factory = new ChannelFactory<T>(new NetTcpBinding(SecurityMode.None), new EndpointAddress("net.tcp://" + pStServidor + "/" + pStServicio));
 			Channel = factory.CreateChannel();
 		}
 	}
