@@ -243,11 +243,7 @@ namespace KSlPclapBD
 			} catch(FaultException faultException) {
 				throw new COMException(faultException.Message);
 			} catch(CommunicationException communicationException) {
-				if (((IClientChannel)com).State != CommunicationState.Opened) {
-					throw new COMException(communicationException.Message);
-				} else {
-					throw new COMException(communicationException.Message);
-				}
+				throw new COMException(communicationException.Message);
 			} catch(TimeoutException timeoutException) {
 				p_data_out = 0;
 				p_txtError = timeoutException.Message;
