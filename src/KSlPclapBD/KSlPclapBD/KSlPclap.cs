@@ -95,7 +95,7 @@ namespace KSlPclapBD
 				Params = "";
 			}
 			object[] obj;
-			if( Params is object[] && !(Params is DBNull) ) {
+			if( Params is object[] ) {
 				obj = (object[]) Params;
 			}
 			else {
