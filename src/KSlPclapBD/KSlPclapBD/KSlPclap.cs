@@ -332,8 +332,7 @@ namespace KSlPclapBD
 		{
 			try {
 				object[] dIN = (object[])pDataIN;
-				int respuesta = com.GenerarRMT(dIN);
-				return respuesta;
+				return com.GenerarRMT(dIN);
 			} catch(FaultException faultException) {
 				throw new COMException(faultException.Message);
 			} catch(CommunicationException communicationException) {
